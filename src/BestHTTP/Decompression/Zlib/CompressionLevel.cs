@@ -1,0 +1,26 @@
+namespace BestHTTP.Decompression.Zlib
+{
+	/// <summary>
+	/// The level of compression to use.
+	/// </summary>
+	public enum CompressionLevel
+	{
+		/// <summary>
+		/// Names share values: None equals Level0, Default Level6, BestCompression Level9.
+		/// </summary>
+		None = 0,
+		Level0 = 0,
+		BestSpeed = 1,
+		Level1 = 1,
+		Level2 = 2,
+		Level3 = 3,
+		Level4 = 4,
+		Level5 = 5,
+		Default = 6,
+		Level6 = 6,
+		Level7 = 7,
+		Level8 = 8,
+		BestCompression = 9,
+		Level9 = 9,
+	}
+}
