@@ -609,8 +609,9 @@ namespace UnityEngine
 
 		static void Kill(Object o)
 		{
+			if (o.destroyed) return;
 			GameObject go = o as GameObject;
-			if (go == null)
+			if ((object)go == null)
 			{
 				Component c = (Component)o;
 				c.destroyed = true;
