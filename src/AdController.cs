@@ -4,7 +4,7 @@ using System.Security.AccessControl;
 
 /// <summary>
 /// Every ad entry point is an empty body. Callers can invoke them at any time, and none of them has
-/// an effect.
+/// an effect. Only OnApplicationPause acts: it counts the pauses.
 /// </summary>
 public class AdController : MonoBehaviour
 {
@@ -129,8 +129,14 @@ public class AdController : MonoBehaviour
     {
     }
 
+    // GameManager.Update reads the flag and the count to show an interstitial.
     void OnApplicationPause(bool isPaused)
     {
+        if (isPaused)
+        {
+            UserData.SetInt("PausedCount", UserData.GetInt("PausedCount") + 1);
+            UserData.SetFlag("pause", true);
+        }
     }
 
     #endregion

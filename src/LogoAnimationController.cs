@@ -37,6 +37,7 @@ public class LogoAnimationController : MonoBehaviour {
 		if (UserData.IsGetNoReviewPopup ()) {
 			return;
 		}
+		titleManager.OpenPopupReview();
       
     }
 }

@@ -44,7 +44,7 @@ public class MovieAdBeforeManager : LayoutController{
 
 	public void OnClickButtonOk(){
 		Sound.PlaySE("pyoko");
-		AdController.ShowMovieAd();
+		SingletonMono<GameAdManager>.Instance.ShowVideo(() => AdController.watchMovie = true, () => OpenPopupNoMovie());
 	}
 
 	private void OpenPopupNoMovie(){
