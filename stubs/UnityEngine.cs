@@ -490,7 +490,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>An empty world: every object destroyed, no prefabs, PlayerPrefs and the clock cleared.</summary>
+		/// <summary>A fresh start of the player: every object destroyed, no prefabs, the clock cleared. PlayerPrefs stay, as a device keeps them.</summary>
 		public static void Reset()
 		{
 			foreach (GameObject go in objects.ToList()) Kill(go);
@@ -498,7 +498,6 @@ namespace UnityEngine
 			invokes.Clear();
 			routines.Clear();
 			Resources.assets.Clear();
-			PlayerPrefs.DeleteAll();
 			DG.Tweening.DOTween.Clear();
 			SceneManager.Clear();
 			AudioListener.volume = 1f;

@@ -67,9 +67,10 @@ static class World
 	public static StringWriter Log;
 
 	/// <summary>A fresh world, booted to the title screen in the culture's language.</summary>
-	public static void Boot(string culture = "en-US")
+	public static void Boot(string culture = "en-US", bool keepSaves = false)
 	{
 		Engine.Reset();
+		if (!keepSaves) PlayerPrefs.DeleteAll();
 		Initializer.isInitialized = false;
 		typeof(Sound).GetField("isInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		UserData.selectedItem = 0;
