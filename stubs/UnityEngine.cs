@@ -25,10 +25,10 @@ namespace UnityEngine
 			return Engine.Copy((GameObject)original);
 		}
 
-		/// <summary>Destroys the object at the end of the frame.</summary>
+		/// <summary>Destroys the object at the end of the frame; null is ignored.</summary>
 		public static void Destroy(Object obj)
 		{
-			Engine.destroyQueue.Add(obj);
+			if (obj != null) Engine.destroyQueue.Add(obj);
 		}
 
 		public static void DontDestroyOnLoad(Object target)
