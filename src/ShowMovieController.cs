@@ -45,10 +45,6 @@ public class ShowMovieController : LayoutController {
     public void OnClickShow(){
         Debug.Log("Tester OnClickShow");
 
-        // Hide only schedules destruction, so the callbacks below still reach noad while the
-        // object is alive.
-        Hide();
-
         // Game audio is stopped before the video plays.
         Sound.StopAllSE();
         Sound.StopBGM(0.5f);
