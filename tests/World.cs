@@ -17,25 +17,25 @@ using TMPro;
 /// </summary>
 static class World
 {
-	// "path Controller: children". Each child gets a collider, sprite, image, text and animator;
-	// '-' starts it inactive, "=Type" adds that component.
-	static readonly string[] prefabs =
+	// "path Controller: children". Each child gets a collider, a sprite and an animator; '-' starts
+	// it inactive, "=Type" adds that component.
+	internal static readonly string[] prefabs =
 	{
-		"Popup/Popup_Continue ContinueController: Text",
-		"Popup/Popup_Review ReviewController: Text",
-		"Popup/Popup_GetItem GetItemController: Item ItemName",
-		"Popup/Popup_ItemMax ItemMaxController: Text",
+		"Popup/Popup_Continue ContinueController: Text=TextMeshProUGUI",
+		"Popup/Popup_Review ReviewController: Text=TextMeshProUGUI",
+		"Popup/Popup_GetItem GetItemController: Item=Image ItemName=TextMeshProUGUI",
+		"Popup/Popup_ItemMax ItemMaxController: Text=TextMeshProUGUI",
 		"Popup/Popup_Tutorial1 Tutorial1Controller: Tutorial1 -Tutorial2",
-		"Popup/Popup_NoMovie NoMovieController: Text",
-		"Popup/Popup_ShowMovie ShowMovieController: Text -NoAd",
-		"Popup/Popup_Synopsis SynopsisController: Text",
+		"Popup/Popup_NoMovie NoMovieController: Text=TextMeshProUGUI",
+		"Popup/Popup_ShowMovie ShowMovieController: Text=TextMeshProUGUI -NoAd",
+		"Popup/Popup_Synopsis SynopsisController: Text=TextMeshProUGUI",
 		"Room1/Room1 Room1Controller: Shoes Coat Vase DoorRight",
 		"Room2/Room2 Room2Controller: -WindowTopLeftCollider BrushSet DollCollider HangingScrollCollider WindowBottom WhiteCat WhiteCat1 -WhiteCat2 -WhiteCat3 Shadow -Propeller1 -Propeller2 WindowTopLeft Ramen Doll1 -Doll2 -Doll3 HangingScroll1 -HangingScroll2 Ball Dish1 -Dish2",
 		"Room3/Room3 Room3Controller: DoorLeftCollider DoorRightCollider Hole Shelf1Collider Shelf1 -Shelf2 -Shelf3 -Raccoon -Rod",
 		"Room4/Room4 Room4Controller: Door1 -Door2 ArmorBody ArmorSword1 -ArmorSword2 Fireplace -Fire Fish1 -Fish2 ShelfDoorLeft -Fishbowl Box1 -Box2 -Box3 WhiteCat",
 		"Room5/Room5 Room5Controller: Saucepan1 -Saucepan2 -Saucepan3 -Saucepan4 -Saucepan5 ToolBox Raccoon Leaf1 -Leaf2 -WhiteCat -Smoke Smoke1 Smoke2 Smoke3 Smoke4",
 		"Room6/Room6 Room6Controller: GoldfishAnimation=GoldfishAnimationController Door Temple GlassCollider Sickle Sword Pond -Ripples -Goldfish1 -Goldfish2 -God -GodShine WhiteCat Grass1 Grass2 Grass3 Grass4",
-		"Room7/Room7 Room7Controller: Bear1 -BearAnimation=BearAnimationController Bear2 -Command Text ButtonFight ButtonEscape Wood Boss1 -Boss2",
+		"Room7/Room7 Room7Controller: Bear1 -BearAnimation=BearAnimationController Bear2 -Command Text=TextMeshProUGUI ButtonFight ButtonEscape Wood Boss1 -Boss2",
 		"Room8/Room8 Room8Controller: FloorHole WoodBox Tansu Shouji1 -Shouji2 -Still Mouse1 -Mouse2 -MouseShadow -Fukidashi1 -Fukidashi2",
 		"Room1/Detail_Shoes DetailShoesController: ButtonBatsu",
 		"Room2/Detail_BrushSet DetailBrushSetController: ButtonBatsu Ink",
@@ -156,15 +156,15 @@ static class World
 		return GameObject.Find(name);
 	}
 
-	/// <summary>Taps each object in turn, then lets the given seconds pass.</summary>
+	/// <summary>Taps each object in turn, letting the given seconds pass after each tap.</summary>
 	public static void Tap(float seconds, params string[] names)
 	{
 		foreach (string name in names)
 		{
 			Engine.Tap(Part(name));
 			Engine.RunFrame();
+			Engine.Run(seconds);
 		}
-		Engine.Run(seconds);
 	}
 
 	public static void Tap(params string[] names)
@@ -176,6 +176,19 @@ static class World
 	public static void Select(int item)
 	{
 		Tap(0f, "ItemButton_" + (Array.IndexOf(Bag, item) + 1));
+	}
+
+	/// <summary>Taps an item to pick it up and closes its popup.</summary>
+	public static void Get(string name)
+	{
+		Tap(name);
+		Close();
+	}
+
+	/// <summary>The tap text of that id in the game's language.</summary>
+	public static string Text(string id)
+	{
+		return GM.tapTextSetting.GetTapTextData(id).text;
 	}
 
 	/// <summary>Closes the item popup with its close button.</summary>
@@ -218,8 +231,8 @@ static class World
 				Make("MangaSceneManager", "", typeof(MangaSceneManager)).GetComponent<MangaSceneManager>().popup = Make("MangaPopup", "");
 				break;
 			case "GameScene":
-				Make("CanvasUI", "NText IText RoomName -TextArea NormalText IconText Icon ArrowButton LeftButton RightButton DownButton "
-					+ string.Join(" ", Enumerable.Range(1, 6).Select(i => "Item_" + i + " ItemSelect_" + i + " ItemButton_" + i + "=Button")));
+				Make("CanvasUI", "NText=TextMeshProUGUI IText=TextMeshProUGUI RoomName=Image -TextArea NormalText IconText Icon=Image ArrowButton LeftButton RightButton DownButton "
+					+ string.Join(" ", Enumerable.Range(1, 6).Select(i => "Item_" + i + "=Image ItemSelect_" + i + " ItemButton_" + i + "=Button")));
 				GameManager gm = Make("GameManager", "", typeof(GameManager)).GetComponent<GameManager>();
 				gm.room = Make("Room", "");
 				gm.detail = Make("Detail", "");
@@ -231,7 +244,8 @@ static class World
 				gm.tapTextSetting = Make("TapTextSetting", "", typeof(TapTextSetting)).GetComponent<TapTextSetting>();
 				break;
 			case "HintScene":
-				Make("Canvas", "HintMenu -HintFirst -HintSecond -Answer ButtonHintSecond KeyHint ButtonAnswer KeyAnswer TextFirst TextSecond TextAnswer -Image");
+				Make("Canvas", "HintMenu -HintFirst -HintSecond -Answer ButtonHintSecond=Image KeyHint=Image ButtonAnswer=Image KeyAnswer=Image "
+					+ "TextFirst=TextMeshProUGUI TextSecond=TextMeshProUGUI TextAnswer=TextMeshProUGUI -Image");
 				Make("HintSetting", "", typeof(HintSetting));
 				Make("HintManager", "", typeof(HintManager)).GetComponent<HintManager>().popup = Make("HintPopup", "");
 				break;
@@ -260,8 +274,6 @@ static class World
 			child.SetActive(!spec.StartsWith("-"));
 			child.AddComponent<BoxCollider>();
 			child.AddComponent<SpriteRenderer>();
-			child.AddComponent<Image>();
-			child.AddComponent<TextMeshProUGUI>();
 			child.AddComponent<Animator>();
 			if (parts.Length > 1) child.AddComponent(Type(parts[1]));
 		}
