@@ -36,11 +36,6 @@ public class PlayThroughTests
 		if (World.Shown(World.GM.detail) != null) seen.Add(World.Shown(World.GM.detail));
 	}
 
-	static void Taps(string name, int count)
-	{
-		for (int i = 0; i < count; i++) World.Tap(0f, name);
-	}
-
 	void Arrow(Func<GameManager, Action> arrow)
 	{
 		arrow(World.GM)();
@@ -119,11 +114,8 @@ public class PlayThroughTests
 
 		Hint(3);
 		Tap("DoorLeftCollider", "WindowBottom", "Door");
-		Taps("Panel1", 4);
-		Taps("Panel2", 3);
-		Taps("Panel3", 1);
-		Taps("Panel4", 2);
-		Tap("ButtonOK", "ButtonOK");
+		World.Panels(4, 3, 1, 2);
+		Tap("ButtonOK");
 		Get("Ramen");
 		Tap("DishCollider");
 		Batsu();
@@ -142,11 +134,8 @@ public class PlayThroughTests
 		Batsu();
 		Arrow(gm => gm.OnClickLeftButton);
 		Tap("Door1");
-		Taps("Panel1", 1);
-		Taps("Panel2", 2);
-		Taps("Panel3", 2);
-		Taps("Panel4", 1);
-		Tap("ButtonOK", "ButtonOK", "Door2");
+		World.Panels(1, 2, 2, 1);
+		Tap("ButtonOK", "Door2");
 
 		Hint(6);
 		Get("Sickle");
@@ -161,10 +150,8 @@ public class PlayThroughTests
 		Tap("Shine");
 		Batsu();
 		Tap("ShelfDoorLeft");
-		Taps("Panel1", 4);
-		Taps("Panel2", 2);
-		Taps("Panel3", 5);
-		Tap("ButtonOK", "ButtonOK");
+		World.Panels(4, 2, 5, 0);
+		Tap("ButtonOK");
 		Get("Fishbowl");
 
 		Hint(8);
@@ -284,11 +271,8 @@ public class PlayThroughTests
 		Use(26, "Dish1");
 		Batsu();
 		Tap("WindowTopLeftCollider", "WoodBox");
-		Taps("Panel1", 6);
-		Taps("Panel2", 2);
-		Taps("Panel3", 3);
-		Taps("Panel4", 4);
-		Tap("ButtonOK", "ButtonOK", "Book1");
+		World.Panels(6, 2, 3, 4);
+		Tap("ButtonOK", "Book1");
 		Get("Book2");
 		Batsu();
 		Hint(17);

@@ -11,11 +11,6 @@ public class PuzzleTests
 		return gm;
 	}
 
-	static void Taps(string name, int count)
-	{
-		for (int i = 0; i < count; i++) World.Tap(0f, name);
-	}
-
 	[Fact]
 	public void TheShelfButtonsTakeLeftRightRightRightLeftAndOpenTheLowShelfDoor()
 	{
@@ -47,16 +42,11 @@ public class PuzzleTests
 		GameManager gm = In(2);
 		World.Tap("WindowBottom");
 		World.Tap("Door");
-		Taps("Panel1", 4);
-		World.Tap(0f, "ButtonOK");
+		World.Panels(4);
 		Assert.Equal(World.Text("QuestFailure"), World.TapText);
 		Assert.Equal(1, UserData.GetWindowBottomQuestAnswer(1));
 
-		Taps("Panel1", 4);
-		Taps("Panel2", 3);
-		Taps("Panel3", 1);
-		Taps("Panel4", 2);
-		World.Tap(0f, "ButtonOK");
+		World.Panels(4, 3, 1, 2);
 		Assert.True(UserData.GetFlag("WindowBottomQuestClear"));
 		Assert.Equal(World.Text("QuestClear"), World.TapText);
 
@@ -71,16 +61,11 @@ public class PuzzleTests
 	{
 		GameManager gm = In(4);
 		World.Tap("Door1");
-		Taps("Panel1", 2);
-		World.Tap(0f, "ButtonOK");
+		World.Panels(2);
 		Assert.Equal(World.Text("QuestFailure"), World.TapText);
 		Assert.Equal(1, UserData.GetDoorQuestAnswer(1));
 
-		Taps("Panel1", 1);
-		Taps("Panel2", 2);
-		Taps("Panel3", 2);
-		Taps("Panel4", 1);
-		World.Tap(0f, "ButtonOK");
+		World.Panels(1, 2, 2, 1);
 		Assert.True(UserData.GetFlag("DoorQuestClear"));
 		Assert.Equal(World.Text("QuestClear"), World.TapText);
 
@@ -95,15 +80,11 @@ public class PuzzleTests
 	{
 		GameManager gm = In(4);
 		World.Tap("ShelfDoorLeft");
-		Taps("Panel1", 2);
-		World.Tap(0f, "ButtonOK");
+		World.Panels(2);
 		Assert.Equal(World.Text("QuestFailure"), World.TapText);
 		Assert.Equal(1, UserData.GetShelfDoorQuestAnswer(1));
 
-		Taps("Panel1", 4);
-		Taps("Panel2", 2);
-		Taps("Panel3", 5);
-		World.Tap(0f, "ButtonOK");
+		World.Panels(4, 2, 5, 0);
 		Assert.True(UserData.GetFlag("ShelfDoorQuestClear"));
 		Assert.Equal(World.Text("QuestClear"), World.TapText);
 
@@ -160,11 +141,7 @@ public class PuzzleTests
 		Assert.Equal(World.Text("QuestFailure"), World.TapText);
 		Assert.NotNull(World.Part("CloseBase"));
 
-		Taps("Panel1", 6);
-		Taps("Panel2", 2);
-		Taps("Panel3", 3);
-		Taps("Panel4", 4);
-		World.Tap(0f, "ButtonOK");
+		World.Panels(6, 2, 3, 4);
 		Assert.True(UserData.GetFlag("MouseBoxQuestClear"));
 		Assert.Equal(World.Text("QuestClear"), World.TapText);
 

@@ -178,6 +178,16 @@ static class World
 		Tap(0f, "ItemButton_" + (Array.IndexOf(Bag, item) + 1));
 	}
 
+	/// <summary>Taps Panel1, Panel2 and on as many times as given, then OK.</summary>
+	public static void Panels(params int[] taps)
+	{
+		for (int panel = 1; panel <= taps.Length; panel++)
+		{
+			for (int i = 0; i < taps[panel - 1]; i++) Tap(0f, "Panel" + panel);
+		}
+		Tap(0f, "ButtonOK");
+	}
+
 	/// <summary>Taps an item to pick it up and closes its popup.</summary>
 	public static void Get(string name)
 	{
