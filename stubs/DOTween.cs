@@ -204,7 +204,7 @@ namespace DG.Tweening
 			return Insert(lastInsert, t);
 		}
 
-		public Sequence Insert(float atPosition, Tween t)
+		Sequence Insert(float atPosition, Tween t)
 		{
 			DOTween.Remove(t);
 			lastInsert = atPosition + t.delay;

@@ -61,12 +61,10 @@ namespace UnityEngine.EventSystems
 
 	public enum EventTriggerType
 	{
-		PointerDown = 2,
-		PointerUp = 3,
 		PointerClick = 4
 	}
 
-	public class EventTrigger : MonoBehaviour, IPointerClickHandler, IPointerDownHandler, IPointerUpHandler
+	public class EventTrigger : MonoBehaviour, IPointerClickHandler
 	{
 		public class TriggerEvent : UnityEvent<BaseEventData>
 		{
@@ -82,24 +80,9 @@ namespace UnityEngine.EventSystems
 
 		public void OnPointerClick(PointerEventData eventData)
 		{
-			Execute(EventTriggerType.PointerClick, eventData);
-		}
-
-		public void OnPointerDown(PointerEventData eventData)
-		{
-			Execute(EventTriggerType.PointerDown, eventData);
-		}
-
-		public void OnPointerUp(PointerEventData eventData)
-		{
-			Execute(EventTriggerType.PointerUp, eventData);
-		}
-
-		void Execute(EventTriggerType id, BaseEventData eventData)
-		{
 			foreach (Entry entry in triggers.ToArray())
 			{
-				if (entry.eventID == id) entry.callback.Invoke(eventData);
+				if (entry.eventID == EventTriggerType.PointerClick) entry.callback.Invoke(eventData);
 			}
 		}
 	}

@@ -75,10 +75,6 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public Transform transform { get { return _transform; } }
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get; private set; } = true;
@@ -313,11 +309,6 @@ namespace UnityEngine
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-
-		public override string ToString()
-		{
-			return "(" + x + ", " + y + ", " + z + ")";
-		}
 	}
 
 	public struct Color
@@ -406,7 +397,7 @@ namespace UnityEngine
 		internal static readonly List<Pending> routines = new List<Pending>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		internal static double clock;
-		public static int frame { get; private set; }
+		internal static int frame;
 		internal static string activeScene = "";
 		internal static string pendingScene;
 
