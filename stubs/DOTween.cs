@@ -170,7 +170,6 @@ namespace DG.Tweening
 
 		internal override void Render(float time)
 		{
-			if (target == null) return;
 			float x = duration > 0 ? time / duration : 1f;
 			float k = ease == Ease.Linear ? x : ease == Ease.InCubic ? x * x * x : x * (2f - x);
 			setter(from + (end - from) * k);
