@@ -112,6 +112,17 @@ public class BattleAndHintTests
 		ToHints();
 		Hints.ShowHintFirst();
 		Assert.Equal(Hint(17).hintFirst, Shown("TextFirst"));
+
+		Hints.OpenPopupTutorial();
+		Engine.RunFrame();
+		Assert.Equal("Popup_Tutorial1(Clone)", World.Shown(Hints.popup));
+		Tutorial1Controller tutorial = Hints.popup.transform.GetChild(0).GetComponent<Tutorial1Controller>();
+		tutorial.OnClickTutorial();
+		Assert.Null(GameObject.Find("Tutorial1"));
+		Assert.NotNull(GameObject.Find("Tutorial2"));
+		tutorial.OnClickTutorial();
+		Engine.RunFrame();
+		Assert.Null(World.Shown(Hints.popup));
 	}
 
 	[Fact]

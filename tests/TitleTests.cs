@@ -158,6 +158,35 @@ public class TitleTests
 	}
 
 	[Fact]
+	public void TheClearScreenCountsTheClearItsButtonsOpenTheirLinksAndTopGoesToTheTitle()
+	{
+		World.Boot();
+		int bannersRemoved = World.Count("Ad: banner removed");
+		World.Load("ClearScene");
+		Assert.Equal(1, World.Count("Analytics Clear"));
+		Assert.Equal(bannersRemoved + 1, World.Count("Ad: banner removed"));
+
+		ClearManager clear = GameObject.Find("ClearManager").GetComponent<ClearManager>();
+		clear.OnClickButtonReview();
+		clear.OnClickOtherApp();
+		clear.OnClickBanner();
+		clear.OnClickButtonTwitter();
+		string[] opened = World.Log.ToString().Split('\n').Where(line => line.StartsWith("OpenURL ")).ToArray();
+		Assert.Equal(4, opened.Length);
+		Assert.Equal("OpenURL " + URL.GetStoreURL(), opened[0]);
+		Assert.Equal("OpenURL " + URL.OtherAppURL(), opened[1]);
+		Assert.StartsWith("OpenURL https://play.google.com/store/apps/", opened[2]);
+		Assert.NotEqual(opened[0], opened[2]);
+		Assert.Equal("OpenURL " + URL.GetTwitterURL(), opened[3]);
+		Assert.Equal(1, World.Count("Analytics OnClickButtonReview"));
+		Assert.Equal(1, World.Count("Analytics OnClickBanner"));
+
+		clear.OnClickButtonTop();
+		Engine.Run(0.3f);
+		Assert.Equal("TitleScene", World.Scene);
+	}
+
+	[Fact]
 	public void TheSynopsisShowsTheJapaneseOrTheOverseasText()
 	{
 		World.Boot("ja-JP");
