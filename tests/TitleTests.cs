@@ -14,6 +14,12 @@ public class TitleTests
 		return container.transform.GetChild(container.transform.childCount - 1).GetComponent<T>();
 	}
 
+	// The OpenURL lines logged so far, in order.
+	static string[] Opened()
+	{
+		return World.Log.ToString().Split('\n').Where(line => line.StartsWith("OpenURL ")).ToArray();
+	}
+
 	[Fact]
 	public void StartOnAFirstPlayOpensTheComic()
 	{
@@ -78,7 +84,7 @@ public class TitleTests
 		Title.OnClickBanner();
 		Title.OnClickPrivacyPolicy();
 
-		string[] opened = World.Log.ToString().Split('\n').Where(line => line.StartsWith("OpenURL ")).ToArray();
+		string[] opened = Opened();
 		Assert.Equal(3, opened.Length);
 		Assert.Equal("OpenURL " + URL.OtherAppURL(), opened[0]);
 		Assert.StartsWith("OpenURL https://play.google.com/store/apps/", opened[1]);
@@ -171,7 +177,7 @@ public class TitleTests
 		clear.OnClickOtherApp();
 		clear.OnClickBanner();
 		clear.OnClickButtonTwitter();
-		string[] opened = World.Log.ToString().Split('\n').Where(line => line.StartsWith("OpenURL ")).ToArray();
+		string[] opened = Opened();
 		Assert.Equal(4, opened.Length);
 		Assert.Equal("OpenURL " + URL.GetStoreURL(), opened[0]);
 		Assert.Equal("OpenURL " + URL.OtherAppURL(), opened[1]);
