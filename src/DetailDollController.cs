@@ -100,6 +100,12 @@ public class DetailDollController : LayoutController
 
     private void GetItemHair()
     {
+        // Face2 stays tappable until the first call lands, so a second queued call gives nothing.
+        if (UserData.GetFlag("GetItemHair"))
+        {
+            return;
+        }
+
         // With a full inventory nothing is awarded or flagged, so the scissors can be used again.
         if (UserData.GetFlag("ItemMax"))
         {

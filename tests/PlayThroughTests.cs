@@ -197,7 +197,9 @@ public class PlayThroughTests
 		Tap("DoorLeftCollider", "DollCollider");
 		Use(13, "Face1");
 		Use(16, "Face2");
+		World.Tap(0f, "Face2");
 		Engine.Run(1f);
+		Assert.Equal(1, World.Bag.Count(item => item == 17));
 		World.Close();
 		Batsu();
 		Combine(17, 14);
