@@ -130,6 +130,11 @@ public class DetailMouseBoxController : LayoutController
     }
 
     private void ShineAnimation(){
+        // OK and the panels still lead here once the lid is open: the shine starts once, and not
+        // after the bag is taken.
+        if(roomGO["Shine"].activeSelf || UserData.GetFlag("GetItemBag")){
+            return;
+        }
         roomGO["Shine"].SetActive(true);
         roomGO["Shine"].transform.DOLocalRotate(new Vector3(0f,0f,360f),8f,RotateMode.LocalAxisAdd).SetEase(Ease.Linear).SetLoops(-1,LoopType.Restart);
     }

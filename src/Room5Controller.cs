@@ -175,6 +175,15 @@ public class Room5Controller : LayoutController
         yield return null;
     }
 
+    // Built paused on every visit; a sequence never played is not dropped with the room.
+    void OnDestroy()
+    {
+        walkingSeq.Kill();
+        ranningLeftSeq.Kill();
+        ranningRightSeq.Kill();
+        caughtSeq.Kill();
+    }
+
     void ChangeImagesByFlag()
     {
 
@@ -271,6 +280,8 @@ public class Room5Controller : LayoutController
     }
     void OnClickTrap()
     {
+        // Blocks a second tap on the trap until the smoke is over.
+        UserData.isAnimation = true;
         Sequence seq = DOTween.Sequence()
             .OnStart(() =>
             {
@@ -303,6 +314,7 @@ public class Room5Controller : LayoutController
             .Join(roomGO["Smoke4"].GetComponent<SpriteRenderer>().DOFade(0, 0.5f))
             .OnComplete(() =>
             {
+                UserData.isAnimation = false;
                 UserData.SetFlag("OnClickTrapEnd", true);
             }).Play();
         // Runs before the end flag is set, so it cannot reveal the final pot ahead of the smoke.

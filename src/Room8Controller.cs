@@ -112,6 +112,7 @@ public class Room8Controller : LayoutController
             // Same spot as the last tween target in MouseAnimation, so a reload shows the mouse
             // where the sequence left it.
             roomGO["Mouse2"].transform.localPosition = new Vector3(50f, -210f, -4f);
+            roomGO["MouseShadow"].SetActive(true);
 
             roomGO["Fukidashi1"].SetActive(false);
             roomGO["Fukidashi2"].SetActive(true);

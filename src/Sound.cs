@@ -83,7 +83,7 @@ public class Sound : MonoBehaviour
     }
 
     /// <summary>
-    /// Replays of the same SE key cut the earlier instance. Every SE also silences any playing
+    /// Replays of the same SE key fade out the earlier instance. Every SE also silences any playing
     /// voice.
     /// </summary>
     public static void PlaySE(string fileName, float volume = 1.0f)
@@ -129,7 +129,7 @@ public class Sound : MonoBehaviour
 
     /// <summary>
     /// Voices are keyed by character, but StopAllVoice runs first, so only one voice plays at a
-    /// time. The lip flag is cleared by the player's AutoDestroy.
+    /// time. The lip flag is cleared by the player's AutoDestroy, or when the voice is stopped.
     /// </summary>
     public static void PlayVoice(string characterName, string fileName, float volume = 1.0f)
     {
@@ -156,6 +156,7 @@ public class Sound : MonoBehaviour
             Voice[characterName].FadeOut(0f);
         }
         Voice.Remove(characterName);
+        isLipAnimation = false;
 
     }
 
@@ -171,6 +172,7 @@ public class Sound : MonoBehaviour
             item.Value.FadeOut(0f);
         }
         Voice = new Dictionary<string, SoundPlayer>();
+        isLipAnimation = false;
     }
 
     public static void StopAllSound()
@@ -229,10 +231,8 @@ public class SoundPlayer : MonoBehaviour
     public void FadeOut(float fadeTime)
     {
         
-        audioSource.DOFade(audioSource.volume, fadeTime).SetEase(Ease.InCubic);
-
-        // Stop runs immediately and destroys the object, so fadeTime has no audible effect.
-        Stop();
+        // Stop runs once the volume reaches silence, and destroys the object.
+        audioSource.DOFade(0f, fadeTime).SetEase(Ease.InCubic).OnComplete(Stop);
     }
 
     public void Stop()

@@ -615,6 +615,7 @@ namespace UnityEngine
 
 		static void MarkDestroyed(GameObject go)
 		{
+			foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().Where(b => b.started)) Call(b, "OnDestroy");
 			go.destroyed = true;
 			foreach (Component c in go.components) c.destroyed = true;
 			foreach (Transform child in go.transform.children) MarkDestroyed(child.gameObject);
