@@ -17,7 +17,7 @@ public class DetailDoorQuestController : LayoutController
     /// </summary>
     private int[] answer = new int[] { 0, 1, 1, 1, 1 };
     private int[] correctAnswer = new int[] { 0, 2, 3, 3, 2 };
-    private bool isEpual = true;
+    private bool isEqual = true;
 
     /// <summary>
     /// レイアウト移動終了後の行動
@@ -100,7 +100,7 @@ public class DetailDoorQuestController : LayoutController
             UserData.SetDoorQuestAnswer(i, 1);
             roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite2.GetSprite("DetailDoorQuest_Panel" + answer[i]);
         }
-        isEpual = true;
+        isEqual = true;
     }
 
     /// <summary>
@@ -155,9 +155,9 @@ public class DetailDoorQuestController : LayoutController
         {
             if (correctAnswer[i] != answer[i])
             {
-                // isEpual is not reset here. It starts true, and Reset sets it back to true after
+                // isEqual is not reset here. It starts true, and Reset sets it back to true after
                 // each failure.
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
@@ -169,7 +169,7 @@ public class DetailDoorQuestController : LayoutController
     /// </summary>
     private void AnswerJudge()
     {
-        if (!isEpual)
+        if (!isEqual)
         {
             //ここに不正解だった時の表示を記述
             gameManager.ShowTapText("QuestFailure");

@@ -23,7 +23,7 @@ public class DetailMouseBoxController : LayoutController
     /// Starts true and is only cleared on mismatch. Reset restores it, otherwise a single failure
     /// would make every later check fail.
     /// </summary>
-    private bool isEpual = true;
+    private bool isEqual = true;
 
     public override IEnumerator OnActiveLayout()
     {
@@ -158,7 +158,7 @@ public class DetailMouseBoxController : LayoutController
             roomGO["Panel"+i].GetComponent<SpriteRenderer>().sprite
                 =  GameManager.atlasSprite4.GetSprite("DetailMouseBox_Panel" + answer[i]);
         }
-        isEpual = true;
+        isEqual = true;
     }
 
     private void SetImage()
@@ -196,7 +196,7 @@ public class DetailMouseBoxController : LayoutController
         // Comparison covers index 0 as well, which is always 0 on both sides.
         for (int i = 0; i <= answer.Length -1; i++) {
             if (!correctAnswer[i].Equals(answer[i])) {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
@@ -206,7 +206,7 @@ public class DetailMouseBoxController : LayoutController
     // 回答の判定
     private void AnswerJudge()
     {
-        if (!isEpual) 
+        if (!isEqual) 
         {
             gameManager.ShowTapText("QuestFailure");
             Reset();

@@ -18,7 +18,7 @@ public class DetailShelfButtonQuestController : LayoutController
     /// so the sequence to enter is 1, 2, 2, 2, 1.
     /// </summary>
     private int[] correctAnswer = new int[] { 0, 1, 2, 2, 2, 1 };
-    private bool isEpual = true;
+    private bool isEqual = true;
 
     /// <summary>
     /// レイアウト移動終了後の行動
@@ -115,7 +115,7 @@ public class DetailShelfButtonQuestController : LayoutController
             answer[i] = 0;
         }
         pushCount = 0;
-        isEpual = true;
+        isEqual = true;
     }
 
     /// <summary>
@@ -147,17 +147,17 @@ public class DetailShelfButtonQuestController : LayoutController
     private void AnswerCheck()
     {
         //正誤判定
-        isEpual = true;
+        isEqual = true;
         for (int i = 0; i <= answer.Length - 1; i++)
         {
             if (correctAnswer[i] != answer[i])
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
         //正誤判定後の処理
-        if (!isEpual)
+        if (!isEqual)
         {
             Debug.Log("不正解");
             // A wrong sequence clears all presses, and the player starts again from the first

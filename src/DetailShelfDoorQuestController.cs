@@ -17,7 +17,7 @@ public class DetailShelfDoorQuestController : LayoutController
     /// This is set false on a mismatch and only set back to true in Reset, so every check after a
     /// failure relies on Reset having run.
     /// </summary>
-    bool isEpual = true;
+    bool isEqual = true;
 
     override public IEnumerator OnActiveLayout()
     {
@@ -88,7 +88,7 @@ public class DetailShelfDoorQuestController : LayoutController
             roomGO["Panel" + r].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite2.GetSprite("DetailShelfDoorQuest_Panel" + answer[r]);
         }
 
-        isEpual = true;
+        isEqual = true;
     }
     private void SetImage()
     {//↓Panelの選択している状態を配列に格納
@@ -131,7 +131,7 @@ public class DetailShelfDoorQuestController : LayoutController
         {
             if (!correctAnswer[t].Equals(answer[t]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
@@ -140,7 +140,7 @@ public class DetailShelfDoorQuestController : LayoutController
 
     private void AnswerJudge()
     {
-        if (!isEpual)
+        if (!isEqual)
         {
             gameManager.ShowTapText("QuestFailure");
             Reset();

@@ -16,7 +16,7 @@ public class DetailToolBoxController : LayoutController
     /// Index 0 is false in both arrays, so including it in the check never causes a mismatch.
     /// </summary>
     bool[] correctAnswer = new bool[17] { false,true,false,false,true,false,true,false,false,false,false,true,false,true,false,false,true};
-    bool isEpual = true;
+    bool isEqual = true;
 
     override public IEnumerator OnActiveLayout()
     {
@@ -129,7 +129,7 @@ public class DetailToolBoxController : LayoutController
             roomGO["Panel" + t].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite3.GetSprite("DetailToolBox_Panel1");
 
         }
-        isEpual = true;
+        isEqual = true;
     }
     private void SetImage()
     {
@@ -177,17 +177,17 @@ public class DetailToolBoxController : LayoutController
         {
             if (!correctAnswer[t].Equals(answer[t]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
 
-        if (!isEpual)
+        if (!isEqual)
         {
             Debug.Log("不正解");
             // This is set back to true right after a miss, so the next toggle is checked with a
             // clean result.
-            isEpual = true;
+            isEqual = true;
         }
         else
         {

@@ -19,7 +19,7 @@ public class DetailWindowBottomQuestController : LayoutController
     /// Starts true and is only cleared on a mismatch. Reset sets it back, or a later correct answer
     /// would still fail.
     /// </summary>
-    private bool isEpual = true;
+    private bool isEqual = true;
 
     public override IEnumerator OnActiveLayout()
     {
@@ -87,7 +87,7 @@ public class DetailWindowBottomQuestController : LayoutController
             UserData.SetWindowBottomQuestAnswer(i, 1);
             roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite1.GetSprite("DetailWindowBottomQuest_Panel" + answer[i]);
         }
-        isEpual = true;
+        isEqual = true;
     }
 
     //パネルを更新
@@ -146,7 +146,7 @@ public class DetailWindowBottomQuestController : LayoutController
         {
             if(!correctAnswer[i].Equals(answer[i]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
@@ -156,7 +156,7 @@ public class DetailWindowBottomQuestController : LayoutController
     //正解か不正解か判定
     private void AnswerJudge()
     {
-        if (!isEpual)
+        if (!isEqual)
         {
             gameManager.ShowTapText("QuestFailure");
             // A wrong answer puts all panels back to 1.

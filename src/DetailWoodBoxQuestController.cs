@@ -17,7 +17,7 @@ public class DetailWoodBoxQuestController : LayoutController
     /// </summary>
     int[] correctAnswer = new int[] { 0, 1, 3, 2, 4 };
 
-    bool isEpual = true;
+    bool isEqual = true;
 
     override public IEnumerator OnActiveLayout()
     {
@@ -80,7 +80,7 @@ public class DetailWoodBoxQuestController : LayoutController
             answer[t] = 0; //answerを初期化
         pushCount = 0;
 
-        isEpual = true;
+        isEqual = true;
     }
 
 
@@ -101,15 +101,15 @@ public class DetailWoodBoxQuestController : LayoutController
     {
         // This is set to true before every check, so a failure does not carry over into the next
         // attempt.
-        isEpual = true;
+        isEqual = true;
         for (int t = 0; t <= answer.Length - 1; t++)
             if (!correctAnswer[t].Equals(answer[t]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
 
-        if (!isEpual)
+        if (!isEqual)
         {
             Debug.Log("不正解");
             gameManager.ShowTapText("QuestFailure");

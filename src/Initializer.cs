@@ -18,16 +18,16 @@ public class Initializer : MonoBehaviour {
         isInitialized = true;
 
 		// These objects survive scene loads, so a second setup run would create duplicates.
-		GameObject _prefab = new GameObject("AdController");
-		_prefab.AddComponent<AdController>();
-		DontDestroyOnLoad(_prefab);
+		GameObject adController = new GameObject("AdController");
+		adController.AddComponent<AdController>();
+		DontDestroyOnLoad(adController);
 
-		GameObject _prefab3 = new GameObject("VideoScript");
-		_prefab3.AddComponent<VideoScript>();
-		DontDestroyOnLoad(_prefab3);
+		GameObject videoScript = new GameObject("VideoScript");
+		videoScript.AddComponent<VideoScript>();
+		DontDestroyOnLoad(videoScript);
 
-		GameObject _prefab2 = Instantiate(Resources.Load("Prefabs/BlackOut")) as GameObject;
-		DontDestroyOnLoad(_prefab2);
+		GameObject blackOut = Instantiate(Resources.Load("Prefabs/BlackOut")) as GameObject;
+		DontDestroyOnLoad(blackOut);
         
         Sound.Initialize();
         // The bootstrap object removes itself once setup is done.

@@ -17,7 +17,7 @@ public class Room5Controller : LayoutController
     /// </summary>
     static Dictionary<string, GameObject> roomGO = new Dictionary<string, GameObject>();
     private GameManager gameManager;
-    private Sequence walkingSeq, ranningLeftSeq, ranningRightSeq, caughtSeq;
+    private Sequence walkingSeq, runningLeftSeq, runningRightSeq, caughtSeq;
 
     public override IEnumerator OnActiveLayout()
     {
@@ -64,7 +64,7 @@ public class Room5Controller : LayoutController
         ClickEvent.SetOnClickEvent(roomGO["Raccoon"], () =>
         {
             if (UserData.isAnimation) return;
-            RaccoonRanning();
+            RaccoonRunning();
         });
 
         //葉
@@ -102,7 +102,7 @@ public class Room5Controller : LayoutController
         walkingSeq.Pause();
 
         //走るの右
-        ranningRightSeq = DOTween.Sequence()
+        runningRightSeq = DOTween.Sequence()
             .OnStart(() =>
             {
                 // Stops any wandering so that the run is the only tween moving the animal.
@@ -110,16 +110,16 @@ public class Room5Controller : LayoutController
             })
             .Append(roomGO["Raccoon"].transform.DOLocalMove(new Vector3(500, -400, -10f), 1f).SetDelay(0.5f))
             .Append(roomGO["Raccoon"].transform.DORotate(new Vector3(0, 0, 0), 0.2f));
-        ranningRightSeq.Pause();
+        runningRightSeq.Pause();
         //走るの左
-        ranningLeftSeq = DOTween.Sequence()
+        runningLeftSeq = DOTween.Sequence()
             .OnStart(() =>
             {
                 walkingSeq.Pause();
             })
             .Append(roomGO["Raccoon"].transform.DOLocalMove(new Vector3(-500, -400, -10f), 1f).SetDelay(0.5f))
             .Append(roomGO["Raccoon"].transform.DORotate(new Vector3(0, 180, 0), 0.2f));
-        ranningLeftSeq.Pause();
+        runningLeftSeq.Pause();
         //捕まったの
         caughtSeq = DOTween.Sequence()
             .OnStart(() =>
@@ -179,8 +179,8 @@ public class Room5Controller : LayoutController
     void OnDestroy()
     {
         walkingSeq.Kill();
-        ranningLeftSeq.Kill();
-        ranningRightSeq.Kill();
+        runningLeftSeq.Kill();
+        runningRightSeq.Kill();
         caughtSeq.Kill();
     }
 
@@ -262,20 +262,20 @@ public class Room5Controller : LayoutController
     /// <summary>
     /// 走るの
     /// </summary>
-    void RaccoonRanning()
+    void RaccoonRunning()
     {
         // y 0 means the animal is facing left. The walk is killed rather than paused, so it does
         // not resume after the run.
         if (roomGO["Raccoon"].transform.localEulerAngles.y == 0)
         {
             walkingSeq.Kill(false);
-            ranningLeftSeq.Play();
+            runningLeftSeq.Play();
 
         }
         else
         {
             walkingSeq.Kill(false);
-            ranningRightSeq.Play();
+            runningRightSeq.Play();
         }
     }
     void OnClickTrap()

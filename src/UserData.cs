@@ -206,9 +206,9 @@ public class UserData : MonoBehaviour
 	/// Any stored value other than 1, including 2 or -1 written through SetInt under the same key,
 	/// reads as false.
 	/// </summary>
-	private static bool GetBool (string key, bool defalutValue)
+	private static bool GetBool (string key, bool defaultValue)
 	{		
-		int result = PlayerPrefs.GetInt (key, defalutValue ? 1 : 0);
+		int result = PlayerPrefs.GetInt (key, defaultValue ? 1 : 0);
 		return result == 1;
 	}
 	
