@@ -76,7 +76,7 @@ public class DetailGlassController : LayoutController
         // The leaf and ripples are shown when the sequence starts, which is after the 1 s delay.
         // The path is up, down, right and left, returning to the centre between each move, 4 s in
         // total.
-        Sequence seq = DOTween.Sequence()
+        DOTween.Sequence()
             .OnStart(() =>
             {
                 ChangeImagesByFlag();

@@ -73,8 +73,7 @@ public class GameManager : LayoutController
 		// used.
 		for(int a = 1; a <= maxItemCount; a++)
         {
-			int num = a;
-			AddButtonEvent(itemButton[num], num);
+			AddButtonEvent(itemButton[a], a);
 		}
 
 		if(!UserData.GetFlag("TutorialFinish"))
@@ -233,9 +232,7 @@ public class GameManager : LayoutController
 			// Reads the first close-up's name before destroying it. Splitting at '(' strips the
 			// Unity "(Clone)" suffix, e.g. "Detail_Tansu(Clone)" becomes "Detail_Tansu", which is
 			// then reloaded.
-			string str = detail.transform.GetChild(0).name;
-			string[] str2 = str.Split('(');
-			str = str2[0];
+			string str = detail.transform.GetChild(0).name.Split('(')[0];
 			for (int i = detail.transform.childCount, j = 0; j < i; j++)
 			{
 				Transform returnTransform = detail.transform.GetChild(j);
@@ -347,7 +344,7 @@ public class GameManager : LayoutController
 		notShowPopup = false;
 
 		// ItemMax is set when the count is exactly 6 and cleared by LostItem.
-		if(UserData.GetInt("ItemCount") == 6)
+		if(UserData.GetInt("ItemCount") == maxItemCount)
         {
 			UserData.SetFlag("ItemMax", true);
         }

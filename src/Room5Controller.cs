@@ -282,7 +282,7 @@ public class Room5Controller : LayoutController
     {
         // Blocks a second tap on the trap until the smoke is over.
         UserData.isAnimation = true;
-        Sequence seq = DOTween.Sequence()
+        DOTween.Sequence()
             .OnStart(() =>
             {
                 // The start flag is set immediately. The end flag waits for the animation, so

@@ -38,7 +38,7 @@ public class Sound : MonoBehaviour
         SE = new Dictionary<string, SoundPlayer>();
         Voice = new Dictionary<string, SoundPlayer>();
         // A missing key reads as 1, so a first launch starts with sound on.
-        _isEnable = (PlayerPrefs.GetInt("Sound_enable", 1) == 1) ? true : false;
+        _isEnable = PlayerPrefs.GetInt("Sound_enable", 1) == 1;
 
         // Muting goes through AudioListener.volume, so players keep being created and simply play
         // silently.

@@ -87,11 +87,11 @@ public class TitleManager : LayoutController {
 
 	private void SoundSwitchImageChange(){
 		if(!Sound.isEnable){
-			soundON.gameObject.SetActive(false);
-			soundOFF.gameObject.SetActive(true);
+			soundON.SetActive(false);
+			soundOFF.SetActive(true);
 		}else{
-			soundON.gameObject.SetActive(true);
-			soundOFF.gameObject.SetActive(false);
+			soundON.SetActive(true);
+			soundOFF.SetActive(false);
 		}
 	}
 

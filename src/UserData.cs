@@ -22,9 +22,7 @@ public class UserData : MonoBehaviour
 	/// <param name='progress'>識別子</param>
 	public static bool GetFlag (string progress)
 	{
-		// Prepending string.Empty keeps the key equal to progress, so progress flags share the
-		// PlayerPrefs key space with every other key in this class.
-		return GetBool (string.Empty + progress, false);
+		return GetBool (progress, false);
 	}
 	
 	/// <summary>
@@ -34,7 +32,7 @@ public class UserData : MonoBehaviour
 	/// <param name='flag'>セーブしたいフラグ</param>
 	public static void SetFlag (string progress,bool flag = true)
 	{
-		SetBool (string.Empty + progress, flag);
+		SetBool (progress, flag);
 	}
 	
 	/// <summary>
